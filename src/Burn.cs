@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Burn : MonoBehaviour
+{
+	public GameObject NormalFX;		//ogien w piecu
+	
+	void StartBurning()
+	{
+		NormalFX.SetActiveRecursively(true);
+	}
+}

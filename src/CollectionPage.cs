@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CollectionPage : MonoBehaviour
+{
+	public bool comunity_login;
+}

@@ -1,0 +1,1 @@
+public enum MalowanieMode { None, Material, Wzorki, Farby, Uszy }

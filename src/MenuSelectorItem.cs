@@ -1,0 +1,10 @@
+public class MenuSelectorItem
+{
+	public int ID;
+	public MenuSelector selector;
+	
+	public void DeleteItem()
+	{
+		selector.items.Remove(this);
+	}
+}

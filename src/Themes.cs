@@ -1,0 +1,1 @@
+public enum Themes { NIC, Gniecenie, Kolekcja, Photo, Aukcja, Wypalanie, Malowanie }

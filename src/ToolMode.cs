@@ -1,0 +1,1 @@
+public enum ToolMode { None, Gniecenie, Malowanie, Wypalanie }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The globe.
+/// </summary>
+public class WheelControl : MonoBehaviour
+{
+}
