@@ -59,6 +59,7 @@ public class ShopAboutTests : Gra
 		Assert.True(Picker.instance.demo_mode);
 		Assert.DoesNotContain("onlinehelp", Wypisane(() => { menu.HandleButton(Buttons.OnlineHelp); Program.Play(0.2f); }));
 		Assert.Contains("onlinehelp", Wypisane(() => Program.Play(0.2f)));
+		Assert.Contains("www.gamestudio.example", Wypisane(() => Nacisnij(Buttons.AdresWWW)));
 		Nacisnij(Buttons.MuteSound);
 		Assert.Equal(0, SaveGame.SoundONOFF);
 		Assert.Equal(0, AudioListener.volume);
