@@ -60,10 +60,11 @@ public class OrderPreview : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The share of the order's clay, ornament, patterns and paints that the pot matches.
+	/// The share of the order's clay, ornament, patterns and paints that the pot matches; 0 with no order left.
 	/// </summary>
 	private float Podobienstwo(DzbanekSave dzbanek)
 	{
+		if(Zamowienia.Count == 0) return 0;
 		DzbanekSave zamowienie = Zamowienia[aktualne];
 		float zgodne = (dzbanek.glinka_id == zamowienie.glinka_id ? 1 : 0) + (dzbanek.ornament_id == zamowienie.ornament_id ? 1 : 0);
 		zgodne += zamowienie.wzorki.FindAll(dzbanek.wzorki.Contains).Count + zamowienie.farby.FindAll(dzbanek.farby.Contains).Count;

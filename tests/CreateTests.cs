@@ -65,6 +65,7 @@ public class CreateTests : Gra
 	{
 		SaveGame.WzorkiNo = 2;
 		SaveGame.OrnamentsNo = 2;
+		menu.OrderPrev.Zamowienia.Clear();
 		Nacisnij(Buttons.Create, Buttons.Burn, Buttons.BurnDone);
 		Stan(MenuState.Painting);
 		Assert.Equal(2, SaveGame.getCreateState());
