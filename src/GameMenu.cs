@@ -958,7 +958,7 @@ public class GameMenu : MonoBehaviour
 				GlueMasters[i].UpdateMe = false;
 			
 		}
-		IconGlueMaster tmp = target.GetComponent<IconGlueMaster>() as IconGlueMaster;
+		IconGlueMaster tmp = target.GetComponent<IconGlueMaster>();
 		if(tmp != null) tmp.UpdateMe = true;
 		
 		Vector3 tmpPos =  GUICameraHandler.transform.position;
